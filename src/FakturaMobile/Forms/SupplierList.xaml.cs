@@ -1,0 +1,9 @@
+namespace FakturaMobile.Forms;
+
+public partial class SupplierList : ContentPage
+{
+	public SupplierList()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace FakturaMobile.Forms;
+
+public partial class UserList : ContentPage
+{
+	public UserList()
+	{
+		InitializeComponent();
+	}
+}

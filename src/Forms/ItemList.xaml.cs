@@ -1,0 +1,9 @@
+namespace FakturaMobile.Forms;
+
+public partial class ItemList : ContentPage
+{
+	public ItemList()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace FakturaMobile.Forms;
+
+public partial class RentList : ContentPage
+{
+	public RentList()
+	{
+		InitializeComponent();
+	}
+}
