@@ -1,0 +1,9 @@
+namespace FakturaMobile;
+
+public class App : Application
+{
+	public App()
+	{
+		MainPage = new AppShell();
+	}
+}
