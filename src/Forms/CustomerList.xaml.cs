@@ -27,6 +27,12 @@ public partial class CustomerList : ContentPage
 		await Global.MasterData.GetCustomerListCompact();
 	}
 
+	private void OnFilterChanged(object sender, TextChangedEventArgs e) {
+		string filter = e.NewTextValue ?? "";
+		ViewCustomerList.ItemsSource = Global.MasterData?.CustomerListCompact?.Where(c =>
+			c.KUNAME1.Contains(filter, StringComparison.OrdinalIgnoreCase) || c.KUORT.Contains(filter, StringComparison.OrdinalIgnoreCase)).ToArray();
+	}
+
 	private void OnSelectionChanged(object sender, SelectionChangedEventArgs e) {
         if (e.CurrentSelection.Count != 0) {
 			Global.CurrentCustomer = (CustomerListCompact?)e.CurrentSelection[0];
