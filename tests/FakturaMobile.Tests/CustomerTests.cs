@@ -1,20 +1,23 @@
 using FakturaMobile.Data;
+using System.Reflection;
+using FakturaMobile.Forms;
 using Host;
 using Microsoft.Maui.Storage;
 
 namespace FakturaMobile.Tests;
 
-public class CustomerListTests : IDisposable
+public class CustomerTests : IDisposable
 {
     readonly FakturaServer server = new(Customer(1, "Bäckerei Huber", "München"), Customer(2, "Gasthof Zur Post", "Bad Tölz"));
     readonly Phone phone = new();
     const string Rows = "(1) Bäckerei Huber | München\n(2) Gasthof Zur Post | Bad Tölz\n";
 
-    public CustomerListTests()
+    public CustomerTests()
     {
         Preferences.Set("Server", server.Address);
         Preferences.Set("Location", "Filiale");
         Global.MasterData = null;
+        Global.CurrentCustomer = null;
         phone.Start();
     }
 
@@ -59,5 +62,60 @@ public class CustomerListTests : IDisposable
         Assert.EndsWith("[1] BÄCK\n(1) Bäckerei Huber | München\n", phone.Do("type 1 BÄCK"));
         Assert.EndsWith("[1] \n" + Rows, phone.Do("type 1"));
         Assert.Equal(2, Global.MasterData!.CustomerListCompact!.Length);
+    }
+
+    [Fact]
+    public void TappingACustomerShowsItsDetailsAndBackShowsTheList()
+    {
+        phone.Do("go CustomerList");
+
+        Assert.Equal("""
+            == Kundendaten ==
+            KundenNr.
+            2
+            Anrede
+            Firma
+            Name1
+            Gasthof Zur Post
+            Name2
+            Name2 2
+            Straße
+            Straße 2
+            PLZ
+            80002
+            Ort
+            Bad Tölz
+            Person
+            Person 2
+            zu Händen
+            Hände 2
+            Telefon 1
+            089 21
+            Telefon 2
+            089 22
+            Telefax
+            089 23
+            E-Mail
+            kunde2@mail.example
+            Internet
+            www.kunde2.example
+
+            """, phone.Do("tap 2"));
+        Assert.EndsWith("[1] \n" + Rows, phone.Do("back"));
+        Assert.Single(server.Requests);
+        Assert.StartsWith("== Kundendaten ==\nKundenNr.\n2\n", phone.Do("tap 2"));
+    }
+
+    [Fact]
+    public void ClearedSelectionGoesNowhere()
+    {
+        phone.Do("go CustomerList");
+        var list = (CustomerList)Shell.Current.CurrentPage!;
+
+        typeof(CustomerList).GetMethod("OnSelectionChanged", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(list, [null, new SelectionChangedEventArgs([])]);
+
+        Assert.Same(list, Shell.Current.CurrentPage);
+        Assert.Null(Global.CurrentCustomer);
     }
 }
