@@ -1,21 +1,17 @@
-using FakturaMobile.Forms;
+using Host;
 
 namespace FakturaMobile.Tests;
 
 public class SettingsTests
 {
-    static List<Entry> Entries(Element element) =>
-        element.LogicalChildren.SelectMany(child => (child is Entry entry ? [entry] : Entries(child))).ToList();
-
     [Fact]
-    public void TypedServerAndLocationAreShownOnTheNextSettingsPage()
+    public void TypedServerAndLocationAreShownAgainAfterARestart()
     {
-        var typed = Entries(new Settings());
-        typed[0].Text = "127.0.0.1:5080";
-        typed[1].Text = "Zentrale";
+        var phone = new Phone();
+        phone.Start();
+        phone.Do("type 1 127.0.0.1:5080");
+        phone.Do("type 2 Zentrale");
 
-        var shown = Entries(new Settings());
-
-        Assert.Equal(["127.0.0.1:5080", "Zentrale"], shown.Select(entry => entry.Text));
+        Assert.Equal("== Settings ==\nServer\n[1] 127.0.0.1:5080\nLocation\n[2] Zentrale\n", new Phone().Start());
     }
 }
