@@ -24,11 +24,7 @@ public class BindableObject
         if (!ownContext) ApplyContext(context);
     }
 
-    internal void SetBinding(string property, string path)
-    {
-        bindings[property] = path;
-        if (bindingContext != null) Pull(property);
-    }
+    internal void SetBinding(string property, string path) => bindings[property] = path;
 
     protected virtual void OnBindingContextChanged() { }
 
@@ -87,15 +83,13 @@ public class Element : BindableObject
     }
 }
 
-public class View : Element { }
+public class VerticalStackLayout : Element { }
 
-public class VerticalStackLayout : View { }
+public class Grid : Element { }
 
-public class Grid : View { }
+public class Border : Element { }
 
-public class Border : View { }
-
-public class Label : View
+public class Label : Element
 {
     public string? Text { get; set; }
 }
@@ -105,7 +99,7 @@ public class TextChangedEventArgs(string? newTextValue) : EventArgs
     public string? NewTextValue { get; } = newTextValue;
 }
 
-public class Entry : View
+public class Entry : Element
 {
     string? text = "";
 
@@ -124,14 +118,14 @@ public class Entry : View
     }
 }
 
-public enum SelectionMode { None, Single, Multiple }
+public enum SelectionMode { Single }
 
 public class SelectionChangedEventArgs(IReadOnlyList<object> currentSelection) : EventArgs
 {
     public IReadOnlyList<object> CurrentSelection { get; } = currentSelection;
 }
 
-public class CollectionView : View
+public class CollectionView : Element
 {
     IEnumerable? itemsSource;
     object? selectedItem;
@@ -208,7 +202,7 @@ public class Application : Element
 
     public Application() => Current = this;
 
-    public static Application? Current { get; set; }
+    public static Application? Current { get; private set; }
 
     public Page? MainPage
     {

@@ -25,12 +25,14 @@ public static class Extensions
             if (attribute.Name.Namespace != XNamespace.None) continue;
             var name = attribute.Name.LocalName;
             var value = attribute.Value;
+            var property = target.GetType().GetProperty(name);
             if (target.GetType().GetEvent(name) is EventInfo handler)
             {
                 var method = root.GetType().GetMethod(value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!;
                 handler.AddEventHandler(target, Delegate.CreateDelegate(handler.EventHandlerType!, root, method));
             }
-            else if (target.GetType().GetProperty(name) is not PropertyInfo property) { }
+            else if (property == null)
+                continue;
             else if (value.StartsWith("{Binding "))
                 target.SetBinding(name, value[9..^1].Trim());
             else if (value.StartsWith("{DataTemplate "))
