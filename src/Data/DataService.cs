@@ -20,7 +20,7 @@ class DataService
     {
         string server = Preferences.Get("Server", "");
         string location = Preferences.Get("Location", "");
-        string requestUri = $"http://{server}/FakturaAPI/GetCustomerListCompact?Location={location}";
+        string requestUri = $"https://{server}/FakturaAPI/GetCustomerListCompact?Location={location}";
 
         await Application.Current.MainPage.DisplayAlert("Alert", requestUri.ToString(), "OK");
 

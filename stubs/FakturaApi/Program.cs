@@ -1,5 +1,5 @@
 // Stand-in for the FakturaAPI server: the customers of each location from
-// customers.json. Start: dotnet run --project stubs/FakturaApi -- --urls http://127.0.0.1:5080
+// customers.json. Start: dotnet run --project stubs/FakturaApi -- --urls https://127.0.0.1:5080
 using System.Text.Json;
 
 var customers = JsonSerializer.Deserialize<Dictionary<string, JsonElement[]>>(

@@ -6,7 +6,7 @@ namespace Microsoft.Maui.Storage;
 
 public static class Preferences
 {
-    static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FakturaMobile", "preferences.json");
+    static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FakturaMobile", "preferences.json");
 
     public static string Get(string key, string defaultValue) =>
         Read().TryGetValue(key, out var value) && value != null ? value : defaultValue;

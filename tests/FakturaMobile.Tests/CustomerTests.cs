@@ -35,7 +35,7 @@ public class CustomerTests : IDisposable
     {
         var shown = phone.Do("go CustomerList");
 
-        Assert.Equal($"Alert: http://{server.Address}/FakturaAPI/GetCustomerListCompact?Location=Filiale [OK]\n== Kundenübersicht ==\nFilter\n[1] \n" + Rows, shown);
+        Assert.Equal($"Alert: https://{server.Address}/FakturaAPI/GetCustomerListCompact?Location=Filiale [OK]\n== Kundenübersicht ==\nFilter\n[1] \n" + Rows, shown);
         Assert.Equal(["/FakturaAPI/GetCustomerListCompact?Location=Filiale"], server.Requests);
     }
 

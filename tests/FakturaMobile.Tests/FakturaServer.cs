@@ -1,16 +1,20 @@
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using FakturaMobile.Data;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 
 namespace FakturaMobile.Tests;
 
-// A FakturaAPI on loopback that answers every request with the given customers and keeps what was asked.
+// A FakturaAPI over HTTPS on loopback that answers every request with the given customers and keeps what was asked.
 sealed class FakturaServer : IDisposable
 {
-    readonly HttpListener listener = new();
-    readonly byte[] answer;
+    static readonly X509Certificate2 certificate = TrustedCertificate();
+    readonly WebApplication app;
 
     public List<string> Requests { get; } = new();
 
@@ -18,26 +22,32 @@ sealed class FakturaServer : IDisposable
 
     public FakturaServer(params CustomerListCompact[] customers)
     {
-        answer = JsonSerializer.SerializeToUtf8Bytes(customers);
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        Address = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
-        probe.Stop();
-        listener.Prefixes.Add($"http://{Address}/");
-        listener.Start();
-        Task.Run(Serve);
-    }
-
-    async Task Serve()
-    {
-        while (listener.IsListening)
+        var answer = JsonSerializer.SerializeToUtf8Bytes(customers);
+        var builder = WebApplication.CreateSlimBuilder();
+        builder.WebHost.ConfigureKestrel(kestrel => kestrel.Listen(IPAddress.Loopback, 0, listen => listen.UseHttps(certificate)));
+        app = builder.Build();
+        app.Run(async context =>
         {
-            var context = await listener.GetContextAsync();
-            lock (Requests) Requests.Add(context.Request.Url!.PathAndQuery);
-            await context.Response.OutputStream.WriteAsync(answer);
-            context.Response.Close();
-        }
+            lock (Requests) Requests.Add(context.Request.Path + context.Request.QueryString);
+            await context.Response.Body.WriteAsync(answer);
+        });
+        app.Start();
+        Address = new Uri(app.Urls.Single()).Authority;
     }
 
-    public void Dispose() => listener.Close();
+    // A certificate for 127.0.0.1, trusted in the user's root store of the test run's own HOME (see Isolation).
+    static X509Certificate2 TrustedCertificate()
+    {
+        var request = new CertificateRequest("CN=127.0.0.1", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var names = new SubjectAlternativeNameBuilder();
+        names.AddIpAddress(IPAddress.Loopback);
+        request.CertificateExtensions.Add(names.Build());
+        var made = request.CreateSelfSigned(DateTimeOffset.Now.AddMinutes(-1), DateTimeOffset.Now.AddDays(1));
+        using var root = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+        root.Open(OpenFlags.ReadWrite);
+        root.Add(X509CertificateLoader.LoadCertificate(made.RawData));
+        return made;
+    }
+
+    public void Dispose() => app.DisposeAsync().AsTask().Wait();
 }

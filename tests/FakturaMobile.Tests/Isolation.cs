@@ -6,8 +6,12 @@ namespace FakturaMobile.Tests;
 
 static class Isolation
 {
-    // Preferences go to a folder of the test run, not to the user's own.
+    // Preferences and the test server's trusted certificate go to a folder of the test run, not to the user's own.
     [ModuleInitializer]
-    internal static void KeepPreferencesApart() =>
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("FakturaMobile.Tests").FullName);
+    internal static void KeepPreferencesApart()
+    {
+        var folder = Directory.CreateTempSubdirectory("FakturaMobile.Tests").FullName;
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+        Environment.SetEnvironmentVariable("HOME", folder);
+    }
 }
