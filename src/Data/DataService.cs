@@ -22,11 +22,11 @@ class DataService
         string location = Preferences.Get("Location", "");
         string requestUri = $"https://{server}/FakturaAPI/GetCustomerListCompact?Location={location}";
 
-        await Application.Current.MainPage.DisplayAlert("Alert", requestUri.ToString(), "OK");
+        await Application.Current.MainPage.DisplayAlert("Alert", requestUri, "OK");
 
         var response = await httpClient.GetAsync(requestUri);
-        var jsonConverttedResponse = await response.Content.ReadAsStringAsync();
-        this.CustomerListCompact = JsonConvert.DeserializeObject<CustomerListCompact[]>(jsonConverttedResponse);
+        var jsonResponse = await response.Content.ReadAsStringAsync();
+        this.CustomerListCompact = JsonConvert.DeserializeObject<CustomerListCompact[]>(jsonResponse);
 
         return this.CustomerListCompact;
 
